@@ -45,7 +45,7 @@ namespace AlignmentChipsForChara
 
                     if (result == DialogResult.OK)
                     {
-                        sImgPath = FldrDialog.SelectedPath + "\\";
+                        sImgPath = FldrDialog.SelectedPath + System.IO.Path.DirectorySeparatorChar;
                         TextBox1.Text = TextBox1.Text + sImgPath + "\r\n";
                     }
                 }
