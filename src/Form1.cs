@@ -56,8 +56,8 @@ namespace AlignmentChipsForChara
             }
 
             // The side count is read again here and on every paint. Text that is not an integer
-            // throws.
-            iMapDatX = int.Parse(TextBox3.Text);
+            // keeps the previous count.
+            if (int.TryParse(TextBox3.Text, out int iTempCnt)) iMapDatX = iTempCnt;
             iMapDatY = iMapDatX;
 
             int i;
@@ -78,6 +78,8 @@ namespace AlignmentChipsForChara
             }
             TextBox1.Text = TextBox1.Text + "見つかったファイル数：" + chipImgCnt.ToString() + "\r\n";
 
+            // Tiles from an earlier folder are released, so their files are no longer held.
+            if (imgTemp != null) foreach (Image img in imgTemp) img?.Dispose();
             imgTemp = new Image[257];
             for (i = 0; i <= 255; i++)
             {
@@ -104,7 +106,7 @@ namespace AlignmentChipsForChara
 
         private void PictureBox1_Paint(object eventSender, PaintEventArgs eventArgs)
         {
-            iMapDatX = int.Parse(TextBox3.Text);
+            if (int.TryParse(TextBox3.Text, out int iTempCnt)) iMapDatX = iTempCnt;
             iMapDatY = iMapDatX;
 
 
@@ -136,14 +138,22 @@ namespace AlignmentChipsForChara
                     if (tempIndex < bExistImg.Length && bExistImg[tempIndex]) gr.DrawImage(imgTemp[tempIndex], dstRect, srcRect, GraphicsUnit.Pixel);
                 }
             }
+            gr.Dispose();
         }
 
         private void Button2_Click(object eventSender, EventArgs eventArgs)
         {
             // The sheet is saved into the chosen folder, replacing any earlier output of the same
             // name.
-            PictureBox1.Image.Save(sImgPath + "★自動整列.png", System.Drawing.Imaging.ImageFormat.Png);
-            TextBox1.Text = TextBox1.Text + "ファイル出力完了\u3000" + sImgPath + "★自動整列.png" + "\r\n";
+            try
+            {
+                PictureBox1.Image.Save(sImgPath + "★自動整列.png", System.Drawing.Imaging.ImageFormat.Png);
+                TextBox1.Text = TextBox1.Text + "ファイル出力完了\u3000" + sImgPath + "★自動整列.png" + "\r\n";
+            }
+            catch (Exception Excep)
+            {
+                TextBox1.Text = TextBox1.Text + Excep.Message + "\r\n";
+            }
         }
 
 

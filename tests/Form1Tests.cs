@@ -80,6 +80,8 @@ namespace AlignmentChipsForChara
         public void ChooseFolderCountsTilesAndSizesGridFromLowestTile()
         {
             ChooseTiles();
+            // Text that is not an integer keeps the previous count.
+            Choose(dir, "abc");
             Assert.Contains("見つかったファイル数：3\r\n", Get<TextBox>("TextBox1").Text);
             Assert.Equal(8, form.CHIP_SIZE);
             Assert.Equal(new Size(32, 32), Get<PictureBox>("PictureBox1").Size);
@@ -88,7 +90,15 @@ namespace AlignmentChipsForChara
         [Fact]
         public void PaintArrangesTilesColumnByColumn()
         {
+            Exception thrown = null;
+            System.Threading.ThreadExceptionEventHandler onThrow = (s, e) => thrown = e.Exception;
+            Application.ThreadException += onThrow;
             ChooseTiles();
+            // A repaint with the count box cleared keeps the previous count.
+            Get<TextBox>("TextBox3").Text = "";
+            Get<PictureBox>("PictureBox1").Refresh();
+            Application.ThreadException -= onThrow;
+            Assert.Null(thrown);
             AssertSheet((Bitmap)Get<PictureBox>("PictureBox1").Image);
         }
 
