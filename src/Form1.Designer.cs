@@ -1,6 +1,4 @@
 using System;
-using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
@@ -8,7 +6,6 @@ using System.Windows.Forms;
 
 namespace AlignmentChipsForChara
 {
-    [DesignerGenerated]
     public partial class Form1 : Form
     {
         private IContainer components;
